@@ -7,6 +7,11 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+public sealed class Move
+{
+    public int Player, Roll, From, To;
+}
+
 // One launch of the game through the player's own scene and commands, with its own PlayerPrefs
 // file; what the game prints is captured.
 public sealed class Game : IDisposable
@@ -43,6 +48,14 @@ public sealed class Game : IDisposable
         return Enumerable.Range(0, parent.childCount).Count(i => parent.GetChild(i).name == name);
     }
 
+    /// <summary>The text of the last child of that name, the newest of them.</summary>
+    public string LastText(string path, string name)
+    {
+        Transform parent = Program.Find(path).transform;
+        Transform last = Enumerable.Range(0, parent.childCount).Select(parent.GetChild).Last(c => c.name == name);
+        return last.Find("Text").GetComponent<Text>().text;
+    }
+
     public int Coins { get { return ScoreManager.instace.GetCurrentScore(); } }
 
     /// <summary>Starts a match for 2, 3 or 4 players from the players panel with the given names.</summary>
@@ -71,6 +84,39 @@ public sealed class Game : IDisposable
     }
 
     static float Distance(Vector3 a, Vector3 b) { return Math.Abs(a.x - b.x) + Math.Abs(a.y - b.y); }
+
+    /// <summary>The face that a dice shows, 0 before its first roll.</summary>
+    public int Face(string dice)
+    {
+        string sprite = Program.Find(dice).GetComponent<Image>().sprite.name;
+        return sprite.StartsWith("Face") ? int.Parse(sprite.Substring(4)) : 0;
+    }
+
+    public string Board { get { return "Canvas/Gameplay/" + (Shown("Canvas/Gameplay/FourPlayer") ? "FourPlayer" : "TwoPlayer"); } }
+    public string Dice(int player) { return Board + "/Dices/" + (Board.EndsWith("FourPlayer") ? "MultiPlayer" : "Dice") + player; }
+    public string Pin(int player) { return Board + "/MovableObjects/Pin" + player; }
+
+    /// <summary>Rolls for the player whose turn it is and waits until the move has settled.</summary>
+    public Move PlayTurn()
+    {
+        Move move = new Move { Player = Turn() };
+        move.From = Square(Pin(move.Player));
+        Do("tap " + Dice(move.Player), "wait 5");
+        move.Roll = Face(Dice(move.Player));
+        move.To = Square(Pin(move.Player));
+        return move;
+    }
+
+    /// <summary>Where a move must end by the rules of the board that GameProcess laid out.</summary>
+    public static int Expected(Move move)
+    {
+        int target = move.From + move.Roll;
+        GameProcess board = GameProcess.instace;
+        if (target > 100) return move.From;
+        if (board.SnakeHead.Contains(target)) return board.SnakeTail[board.SnakeHead.IndexOf(target)];
+        if (board.LadderTail.Contains(target)) return board.LadderHead[board.LadderTail.IndexOf(target)];
+        return target;
+    }
 
     public void Dispose()
     {
