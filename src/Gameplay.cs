@@ -443,12 +443,12 @@ public class Gameplay : MonoBehaviour
             //Check Snake Ladder Again
             if (Player1)
             {
-                CheckLadderTailFound(DicePositionCount + 1,Dice);
+                yield return CheckLadderTailFound(DicePositionCount + 1,Dice);
 
             }
             else if (Player2)
             {
-                CheckLadderTailFound(DicePositionCount1 + 1,Dice);
+                yield return CheckLadderTailFound(DicePositionCount1 + 1,Dice);
 
             }
 
@@ -524,12 +524,12 @@ public class Gameplay : MonoBehaviour
             //Check Snake Ladder Again
             if (Player1)
             {
-                CheckLadderTailFound(DicePositionCount + 1,Dice);
+                yield return CheckLadderTailFound(DicePositionCount + 1,Dice);
 
             }
             else if (Player2)
             {
-                CheckLadderTailFound(DicePositionCount1 + 1,Dice);
+                yield return CheckLadderTailFound(DicePositionCount1 + 1,Dice);
 
             }
 
