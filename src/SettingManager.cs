@@ -36,34 +36,37 @@ public class SettingManager : MonoBehaviour
 
     void SoundButton()
     {
-        SoundsManager.instance.PlayUIButtonClickSound();
-        if (PlayerPrefs.GetInt("Sound", 1) == 1)
+        if (SwitchSetting("Sound"))
         {
-            PlayerPrefs.SetInt("Sound", 0);
-            SoundsManager.instance.SoundOff();
+            SoundsManager.instance.SoundOn();
         }
         else
         {
-            PlayerPrefs.SetInt("Sound", 1);
-            SoundsManager.instance.SoundOn();
+            SoundsManager.instance.SoundOff();
         }
-        ShowSettings();
     }
 
     void MusicButton()
     {
-        SoundsManager.instance.PlayUIButtonClickSound();
-        if (PlayerPrefs.GetInt("Music", 1) == 1)
+        if (SwitchSetting("Music"))
         {
-            PlayerPrefs.SetInt("Music", 0);
-            SoundsManager.instance.MusicOff();
+            SoundsManager.instance.MusicOn();
         }
         else
         {
-            PlayerPrefs.SetInt("Music", 1);
-            SoundsManager.instance.MusicOn();
+            SoundsManager.instance.MusicOff();
         }
+    }
+
+    /// <summary>
+    /// Flips the saved setting between 1 (on) and 0 (off) and tells whether it is now on.
+    /// </summary>
+    bool SwitchSetting(string key)
+    {
+        SoundsManager.instance.PlayUIButtonClickSound();
+        PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key, 1) == 1 ? 0 : 1);
         ShowSettings();
+        return PlayerPrefs.GetInt(key) == 1;
     }
 
     void ShowSettings()
