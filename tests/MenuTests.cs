@@ -59,6 +59,8 @@ public class MenuTests
             Assert.Null(Program.Find("Canvas/SettingPanel"));
             Assert.True(game.Shown(Menu + "ButtonMoreCoins"));
             Assert.True(game.Shown(Menu + "ButtonDailyCoin"));
+            game.Do("tap " + Menu + "settings", "wait 0.5");
+            Assert.Equal("MUSIC OFF", game.Text("Canvas/SettingPanel/Music/Text"));
             prefs = File.ReadAllText(game.PrefsPath);
         }
         using (Game game = new Game(prefs))
