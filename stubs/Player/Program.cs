@@ -43,8 +43,8 @@ public static class Program
                 Engine.Run(float.Parse(argument, CultureInfo.InvariantCulture));
                 break;
             case "show":
-                foreach (GameObject root in Engine.Roots.Where(r => !r.name.StartsWith("~")))
-                    Show(root.transform, root.name, argument);
+                int shown = Engine.Roots.Where(r => !r.name.StartsWith("~")).Sum(r => Show(r.transform, r.name, argument));
+                if (shown == 0) Console.WriteLine("nothing shown at " + argument);
                 break;
             case "seed":
                 UnityEngine.Random.InitState(int.Parse(argument, CultureInfo.InvariantCulture));
@@ -86,14 +86,15 @@ public static class Program
         Engine.Step();
     }
 
-    static void Show(Transform transform, string path, string under)
+    /// <summary>Prints the shown objects at and under a path; returns how many.</summary>
+    static int Show(Transform transform, string path, string under)
     {
-        if (!transform.gameObject.activeSelf) return;
-        if (path.StartsWith(under) || under.StartsWith(path + "/"))
-        {
-            if (path.StartsWith(under)) Console.WriteLine(Describe(transform, path));
-            for (int i = 0; i < transform.childCount; i++) Show(transform.GetChild(i), path + "/" + transform.GetChild(i).name, under);
-        }
+        bool inside = under == "" || path == under || path.StartsWith(under + "/");
+        if (!transform.gameObject.activeSelf || !inside && !under.StartsWith(path + "/")) return 0;
+        if (inside) Console.WriteLine(Describe(transform, path));
+        int shown = inside ? 1 : 0;
+        for (int i = 0; i < transform.childCount; i++) shown += Show(transform.GetChild(i), path + "/" + transform.GetChild(i).name, under);
+        return shown;
     }
 
     static string Describe(Transform transform, string path)

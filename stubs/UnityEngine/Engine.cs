@@ -26,7 +26,6 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject root in roots.ToList()) Object.Destroy(root);
-            roots.Clear();
             routines.Clear();
             invokes.Clear();
             Errors.Clear();
