@@ -108,11 +108,6 @@ namespace UnityEngine
             routine.endOfFrame = false;
             while (!routine.done)
             {
-                if (routine.owner == null || !routine.owner.gameObject.activeInHierarchy)
-                {
-                    routine.done = true;
-                    return;
-                }
                 IEnumerator top = routine.stack.Peek();
                 bool more;
                 try
