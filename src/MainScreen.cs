@@ -169,7 +169,7 @@ public class MainScreen : MonoBehaviour
         ConfirmationPlay.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0, 0, 0);
         ConfirmationPlay.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 
-        if (ScoreManager.instace.GetCurrentScore() <= 0)
+        if (ScoreManager.instace.GetCurrentScore() < 100)
         {
             ConfirmationPlay.transform.Find("Content/Text").GetComponent<Text>().text = "You don't have sufficient coins, watch video and earn 100 coin";
             ConfirmationPlay.transform.Find("Content/Button").gameObject.SetActive(true);

@@ -33,11 +33,12 @@ public class MatchTests
     }
 
     [Fact]
-    public void WithoutCoinsTheConfirmationOffersAVideoAndGoesAwayWhenItRewards()
+    public void WithoutEnoughCoinsTheConfirmationOffersAVideoAndGoesAwayWhenItRewards()
     {
-        using Game game = new Game();
+        using Game game = new Game("Coins=50");
         game.Do("tap " + Menu + "Computer", "wait 0.5");
         Assert.Equal("You don't have sufficient coins, watch video and earn 100 coin", game.Text(Menu + "ConfirmationPlay/Content/Text"));
+        Assert.Equal(50, game.Coins);
         game.Do("wait 0.5", "tap " + Menu + "ConfirmationPlay/Content/Button", "wait 0.5", "tap " + Menu + "PanelCoins/PanelLoadAd/ButtonAds", "wait 3");
         Assert.Null(Program.Find(Menu + "ConfirmationPlay"));
         Assert.Null(Program.Find("Canvas/Gameplay"));
