@@ -26,7 +26,8 @@ public class DailyBonus : MonoBehaviour
     public Image magicChest;
     public Sprite chestOpenSprite, chestCloseSprite;
     /// <summary>
-    /// SetTimeCounter sets this and CloseBonusPanel clears it; Update only ticks while it is true.
+    /// SetTimeCounter sets this, and CloseBonusPanel and the countdown's end clear it; Update only
+    /// ticks while it is true.
     /// </summary>
     private bool showTimeCounter;
     private float deltaTimer;
@@ -67,6 +68,7 @@ public class DailyBonus : MonoBehaviour
                     {
                         if (hourRemain == 0)
                         {
+                            showTimeCounter = false;
                             EligibleForBonus();
                         }
                         else
