@@ -429,15 +429,15 @@ public class Gameplay : MonoBehaviour
 
             int value = GameProcess.instace.SnakeHead.IndexOf(LastPos);
             SetAnimationOfSnake(value, Dice);
-            var a = GameBoardPoints.instace.waypoints.IndexOf(GameBoardPoints.instace.waypoints[GameProcess.instace.SnakeTail[value] - 1]);
+            var NewPosition = GameBoardPoints.instace.waypoints.IndexOf(GameBoardPoints.instace.waypoints[GameProcess.instace.SnakeTail[value] - 1]);
             if (Player1)
             {
-                DicePositionCount = a;
+                DicePositionCount = NewPosition;
 
             }
             else if (Player2)
             {
-                DicePositionCount1 = a;
+                DicePositionCount1 = NewPosition;
 
             }
             //Check Snake Ladder Again
@@ -510,15 +510,15 @@ public class Gameplay : MonoBehaviour
             InputController.instace.DisableInput(1.0f);
             int value = GameProcess.instace.LadderTail.IndexOf(LastPos);
             SetAnimationOfLadder(value, Dice);
-            var a = GameBoardPoints.instace.waypoints.IndexOf(GameBoardPoints.instace.waypoints[GameProcess.instace.LadderHead[value] - 1]);
+            var NewPosition = GameBoardPoints.instace.waypoints.IndexOf(GameBoardPoints.instace.waypoints[GameProcess.instace.LadderHead[value] - 1]);
             if (Player1)
             {
-                DicePositionCount = a;
+                DicePositionCount = NewPosition;
 
             }
             else if (Player2)
             {
-                DicePositionCount1 = a;
+                DicePositionCount1 = NewPosition;
 
             }
             //Check Snake Ladder Again
@@ -1304,25 +1304,25 @@ public class Gameplay : MonoBehaviour
             IsPositionCheck = true;
             int value = GameProcess.instace.SnakeHead.IndexOf(LastPos);
             SetAnimationOfSnake(value, Dice);
-            var a = GameBoardPoints.instace.waypoints.IndexOf(GameBoardPoints.instace.waypoints[GameProcess.instace.SnakeTail[value] - 1]);
+            var NewPosition = GameBoardPoints.instace.waypoints.IndexOf(GameBoardPoints.instace.waypoints[GameProcess.instace.SnakeTail[value] - 1]);
             if (MultiPlayer1)
             {
-                Multi1Position = a;
+                Multi1Position = NewPosition;
 
             }
             else if (MultiPlayer2)
             {
-                Multi2Position = a;
+                Multi2Position = NewPosition;
 
             }
             else if (MultiPlayer3)
             {
-                Multi3Position = a;
+                Multi3Position = NewPosition;
 
             }
             else if (MultiPlayer4)
             {
-                Multi4Position = a;
+                Multi4Position = NewPosition;
 
             }
             //Check Snake Ladder Again
@@ -1364,25 +1364,25 @@ public class Gameplay : MonoBehaviour
 
             int value = GameProcess.instace.LadderTail.IndexOf(LastPos);
             SetAnimationOfLadder(value, Dice);
-            var a = GameBoardPoints.instace.waypoints.IndexOf(GameBoardPoints.instace.waypoints[GameProcess.instace.LadderHead[value] - 1]);
+            var NewPosition = GameBoardPoints.instace.waypoints.IndexOf(GameBoardPoints.instace.waypoints[GameProcess.instace.LadderHead[value] - 1]);
             if (MultiPlayer1)
             {
-                Multi1Position = a;
+                Multi1Position = NewPosition;
 
             }
             else if (MultiPlayer2)
             {
-                Multi2Position = a;
+                Multi2Position = NewPosition;
 
             }
             else if (MultiPlayer3)
             {
-                Multi3Position = a;
+                Multi3Position = NewPosition;
 
             }
             else if (MultiPlayer4)
             {
-                Multi4Position = a;
+                Multi4Position = NewPosition;
 
             }
             //Check Snake Ladder Again
