@@ -594,9 +594,8 @@ public class Gameplay : MonoBehaviour
     }
 
     //after snake 
-    void SetPositionOfDiceAfterSnake(Hashtable Object)
+    void SetPositionOfDiceAfterSnake(Hashtable value)
     {
-        var value = Object;
         GameObject Dice = (GameObject)value["value2"];
         var SnakeName = (int)value["value1"];
         Dice.GetComponent<RectTransform>().anchoredPosition3D = GameBoardPoints.instace.waypoints[GameProcess.instace.SnakeTail[SnakeName] - 1];
@@ -674,12 +673,11 @@ public class Gameplay : MonoBehaviour
         }
     }    
     //after Ladder 
-    void SetPositionOfDiceAfterLadder(Hashtable Object)
+    void SetPositionOfDiceAfterLadder(Hashtable value)
     {
-        var value = Object;
         GameObject Dice = (GameObject)value["value2"];
-        var SnakeName = (int)value["value1"];
-        Dice.GetComponent<RectTransform>().anchoredPosition3D = GameBoardPoints.instace.waypoints[GameProcess.instace.LadderHead[SnakeName] - 1];
+        var LadderName = (int)value["value1"];
+        Dice.GetComponent<RectTransform>().anchoredPosition3D = GameBoardPoints.instace.waypoints[GameProcess.instace.LadderHead[LadderName] - 1];
         
         if (!FourPlayer)
         {
@@ -689,7 +687,7 @@ public class Gameplay : MonoBehaviour
             }
             else
             {
-                CheckForScaleUpdate(GameProcess.instace.LadderHead[SnakeName] - 1);
+                CheckForScaleUpdate(GameProcess.instace.LadderHead[LadderName] - 1);
             }
         }
         else
