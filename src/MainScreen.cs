@@ -57,7 +57,7 @@ public class MainScreen : MonoBehaviour
 
         if (!isVideoOngoing)
         {
-            GameUIController.instace.UIRectScaleAnimations(transform.Find("ButtonMoreCoins/Image").transform.GetComponent<RectTransform>());
+            GameUIController.instace.UIRectScaleAnimations(transform.Find("ButtonMoreCoins/Image").GetComponent<RectTransform>());
         }
 
         InitializeSoundForGame();
@@ -236,9 +236,9 @@ public class MainScreen : MonoBehaviour
         Gameplay.instace.ThreePlayer = true;
         FourPlayer.SetActive(true);
 
-        FourPlayer.transform.Find("Dices/MultiPlayer4").transform.gameObject.SetActive(false);
-        FourPlayer.transform.Find("Dices/Player4").transform.gameObject.SetActive(false);
-        FourPlayer.transform.Find("MovableObjects/Pin4").transform.gameObject.SetActive(false);
+        FourPlayer.transform.Find("Dices/MultiPlayer4").gameObject.SetActive(false);
+        FourPlayer.transform.Find("Dices/Player4").gameObject.SetActive(false);
+        FourPlayer.transform.Find("MovableObjects/Pin4").gameObject.SetActive(false);
 
         ThreePlayerMode();
         WriteTextOfPlayer(2);
@@ -569,7 +569,7 @@ public class MainScreen : MonoBehaviour
 
         for (int i = 0; i < imageClones.Count; i++)
         {
-            LeanTween.move(imageClones[i].rectTransform, transform.Find("PanelCoins/ImageAnimStop").transform.localPosition, 1f).setDestroyOnComplete(true);
+            LeanTween.move(imageClones[i].rectTransform, transform.Find("PanelCoins/ImageAnimStop").localPosition, 1f).setDestroyOnComplete(true);
             yield return new WaitForSeconds(0.005f);
         }
 
